@@ -54,9 +54,9 @@ public class InspectorTests
     }
 
     [Fact]
-    public void PickLoadsStateAndUpdateStoresTicks()
+    public void PickLoadsStateInAnyKeyOrderAndUpdateStoresTicks()
     {
-        manager.SpriteObject.TryAddState("Attack", new[] { "Body", "Sword" });
+        manager.SpriteObject.TryAddState("Attack", new[] { "Sword", "Body" });
         Pass("Attack");
         Assert.True(editor.layerToggles["Body"] && editor.layerToggles["Sword"]);
         Assert.Equal("Body, Sword", Scene());
@@ -65,9 +65,11 @@ public class InspectorTests
     }
 
     [Fact]
-    public void WithoutSourceNoPartsAreDrawn()
+    public void WithoutSourceNoPartsAreDrawnAndChangeIsKept()
     {
         manager.PartialSpriteSource = null;
+        GUI.changed = true;
         Assert.DoesNotContain("Hat", Pass("Hat"));
+        Assert.True(GUI.changed);
     }
 }

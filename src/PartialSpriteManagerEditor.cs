@@ -22,12 +22,11 @@ public class PartialSpriteManagerEditor : Editor
 
         GUILayout.Space(10);
         var partialManager = (PartialSpriteManager)target;
-        EditorGUI.BeginChangeCheck();
-        // Returns before EndChangeCheck, so the check opened above stays unmatched on this path.
         if(partialManager.PartialSpriteSource == null)
         {
             return;
         }
+        EditorGUI.BeginChangeCheck();
         var partsKeys = partialManager.GetAllPartsKeys().ToArray();
         var states = partialManager.SpriteObject.GetAllkeys().ToArray();
 
@@ -98,21 +97,11 @@ public class PartialSpriteManagerEditor : Editor
         {
             // Update the toggles and the preview when the selected state changes
             var state = partialManager.SpriteObject.GetState(states[selectedIndex]);
-            var stateindex = 0;
-            // Walks parts and the state's keys in step, so a state's keys must follow the same
-            // order as GetAllPartsKeys; a key out of that order leaves it and every later key
-            // unticked.
             foreach (var partKey in partsKeys)
             {
-                if(stateindex >= state.ActiveSpriteKeys.Length)
-                {
-                    layerToggles[partKey] = false;
-                    continue;
-                }
-                if(partKey == state.ActiveSpriteKeys[stateindex])
+                if(state.ActiveSpriteKeys.Contains(partKey))
                 {
                     layerToggles[partKey] = true;
-                    stateindex++;
                 }
                 else
                 {
